@@ -5,22 +5,12 @@ using Dradevio.Platform.Frameworks.Interfaces;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.CommonResources.PluginBases;
-using Dradevio.Platform.Frameworks.Interfaces.Accessors;
 using Dradevio.Consoles.Domains.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
-using Dradevio.Consoles.Data.Interfaces.AccountData;
-using Dradevio.Consoles.Data.Interfaces.MaintenanceData;
-using Dradevio.Platform.General;
-using Dradevio.Consoles.Data.Interfaces.PatientRegistrationData.AE.Data.Container;
 using System.Windows;
-using Dradevio.Consoles.Data.Interfaces.SysConfigurationData.PatientRegistrationSetting;
-using KPatientRegistrationSettingContainer = Dradevio.Consoles.Data.Interfaces.SysConfigurationData.PatientRegistrationSetting;
 using Dradevio.Platform.Foundations.MessageFandC;
 using System.Windows.Forms;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model;
-using Dradevio.Consoles.Data.Interfaces.SysConfigurationData;
-using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtenderSettings;
-using KConsolesPatRegSetting = Dradevio.Consoles.Data.PersistentModels.SysConfigurationData.PatientRegistrationSettingData;
 
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender
 {

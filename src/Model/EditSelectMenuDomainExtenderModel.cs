@@ -1,8 +1,6 @@
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core;
 using Dradevio.Consoles.Domains.Interfaces.MaintenanceDomain;
-using Dradevio.Consoles.Domain.Interfaces.MaintenanceDomain;
-using Dradevio.Consoles.Domains.Datas.MaintenanceDomain;
 using Dradevio.Platform.Frameworks.Interfaces;
 using Dradevio.Platform.Frameworks.Views;
 using Dradevio.Platform.Frameworks.Creators;
@@ -10,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using Dradevio.Platform.Frameworks;
 using System.Linq;
-using Dradevio.Platform.CommonResources.Utilities;
 using Dradevio.Platform.CommonResources.PluginBases;
 using MaintenanceDomain = Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using SettingMode = Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.SettingMode;

@@ -18,17 +18,13 @@ using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks.Interfaces;
 using Dradevio.Platform.Frameworks.Settings;
 using Dradevio.Platform.Frameworks.Views;
-using Dradevio.Platform.Frameworks.Widgets.VisualNavigator.Creators;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel;
-using Dradevio.Consoles.Domains.ActiveData;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.DomainExtenders.Settings;
 using Dradevio.Consoles.DomainExtenders.Settings.PatientRegistration;
 using Dradevio.Consoles.Domains.Extenders.Settings.EditSelectMenuDomainExtenderSettings;
 using System.Windows.Resources;
-using Dradevio.Consoles.Domains.ActiveData.ActiveDataExtenders;
-using DisplayValues = Dradevio.Consoles.DomainExtenders.Settings.PatientRegistration.UserSelectItemsSetting;
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 {
     /// <summary>

@@ -1,13 +1,11 @@
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain;
 using Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core;
 using Dradevio.Consoles.Domains.Interfaces.MaintenanceDomain;
-using Dradevio.Consoles.Domains.Datas.MaintenanceDomain;
 using Dradevio.Platform.Frameworks.Interfaces;
 using Dradevio.Platform.Frameworks.Views;
 using Dradevio.Platform.Frameworks.Creators;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks;
-using Dradevio.Platform.CommonResources.Utilities;
 using System.Xml;
 using Dradevio.Platform.CommonResources.PluginBases;
 using System;

@@ -72,7 +72,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         {
             // The dialog below is modal, so the Start and End log entries bracket the whole time
             // the user has the dialog open.
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-Constructor:Start", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-Constructor:Start", null);
             _mainScreenViewViewModel = mainScreenViewModel;
             _mainScreenModel = mainScreenModel;
             // This must be set before the view model is created, because the localized message
@@ -87,7 +87,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             // UpdateItemListScreen happens while this constructor is still running.
             control.ShowDialog();
 
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-Constructor:End", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-Constructor:End", null);
         }
 
         public ItemEditModel()
@@ -101,7 +101,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// </summary>
         internal bool UpdateItemListScreen(string itemName)
         {
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-UpdateItemListScreen:Start", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-UpdateItemListScreen:Start", null);
             if (_mainScreenModel._menuType == "Operator")
             {
                 // The duplicate check compares names case-insensitively and skips the item being
@@ -196,7 +196,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             }
             // If _menuType matches none of the four strings, nothing changes and the previous
             // value of _updateItem is returned.
-            Platform.Logger.Log(Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-UpdateItemListScreen:End", null);
+            Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.Info, 0, "", "ItemEditModel-UpdateItemListScreen:End", null);
             return _updateItem;
         }
 

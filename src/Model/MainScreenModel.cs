@@ -6,8 +6,6 @@ using System.Collections;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks.Datas;
 using Dradevio.Platform.Frameworks.Creators;
-using Dradevio.Consoles.Domains.Interface;
-using Dradevio.Platform.Frameworks.Managements;
 using System.Windows.Threading;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel;
-using Dradevio.Legacy;
 using Dradevio.Platform.Frameworks.Creators;
 
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model

@@ -1,4 +1,3 @@
-using Dradevio.Platform.Frameworks.Presenters;
 using System.Windows.Controls;
 
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View

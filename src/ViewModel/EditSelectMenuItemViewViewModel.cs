@@ -8,11 +8,8 @@ using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
 using Dradevio.Consoles.Domains.Extenders.Settings.EditSelectMenuDomainExtenderSettings;
 using Dradevio.Platform.Frameworks.Infos;
 using System.Windows.Input;
-using Dradevio.Consoles.Domains.Extenders.Common;
-using Dradevio.Consoles.Domains.Extenders.Settings.PatientRegistration.Constants;
 using Dradevio.Consoles.DomainExtenders.Settings;
 using Dradevio.Consoles.DomainExtenders.Settings.PatientRegistration;
-using Dradevio.Consoles.Domains.Extenders.Settings.EditSelectMenuDomainExtenderSettings.Constants;
 using Settings = Dradevio.Consoles.Domains.Extenders.Settings;
 
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel
@@ -28,7 +25,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 
         private string _smallLevelId = string.Empty;
         private EditSelectMenus _editSelectMenus = new EditSelectMenus();
-        private DisplayValuesSetting _displayValueSetting = new DisplayValuesSetting();
+        private DisplayValues _displayValueSetting = new DisplayValues();
 
         private Visibility _okButtonVisibility;
         public ItemsListView _tabPageView1 = null;

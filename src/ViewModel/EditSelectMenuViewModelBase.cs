@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Dradevio.Legacy;
 
 namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel
 {

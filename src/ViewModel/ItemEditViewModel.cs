@@ -1,6 +1,5 @@
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Command;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model;
-using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Utility;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
 using Dradevio.Platform;
 using Dradevio.Platform.Frameworks.Creators;

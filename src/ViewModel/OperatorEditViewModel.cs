@@ -2,12 +2,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 {
     using Dradevio.Platform.Frameworks.Creators;
     using Dradevio.Platform.Frameworks.Infos;
-    using Dradevio.Platform.Frameworks.Component;
-    using Dradevio.Platform.Frameworks.Events;
     using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Command;
     using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model;
     using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
-    using Dradevio.Platform.Frameworks.Component.Constants;
     using Dradevio.Platform.Frameworks.Datas;
     using System;
     using System.Collections.Generic;

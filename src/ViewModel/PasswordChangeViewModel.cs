@@ -1,4 +1,3 @@
-using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Common;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Command;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.View;
-using Dradevio.Platform.Frameworks.Controls;
 using Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Command ;
 using Dradevio.Platform.Frameworks.Infos;
 using Dradevio.Platform.Frameworks.Creators;
