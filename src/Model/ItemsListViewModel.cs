@@ -399,6 +399,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             _trashButtonDragOverEventHandler = new Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel.RelayCommand(OnTrashButtonDragOverEvent);
             _itemListMouseDoubleClickEventHandler = new Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel.RelayCommand(OnListItemDoubleClickEvent);
             _itemListMouseRightClickEventHandler = new Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel.RelayCommand(OnListItemRightClickEvent);
+            _listDragOverCommand = new Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel.RelayCommand(OnListDragOverEvent);
             _listDragLeaveCommand = new Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewModel.RelayCommand(OnPreviewDragLeaveEvent);
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.DEBUG, "ItemsListViewModel-SetUICommands:End");
         }
