@@ -8,7 +8,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 	/// <summary>
 	/// 既定の単一実装
 	/// </summary>
-    internal class ItemInfo : PluginBaseViewInfo, IItemInfo
+    public class ItemInfo : PluginBaseViewInfo, IItemInfo
     {
 		#region Property
 
