@@ -41,17 +41,17 @@ namespace Dradevio.Platform.Frameworks.Creators
 
         public void Log(LogLevel level, int code, string source, string text, object data)
         {
-            Console.WriteLine(level + ": " + text);
+            Log(level, text);
         }
 
         public void Log(LogLevel level, int code, string source, string text)
         {
-            Console.WriteLine(level + ": " + text);
+            Log(level, text);
         }
 
         public void Log(LogLevel level, string source, string text)
         {
-            Console.WriteLine(level + ": " + text);
+            Log(level, text);
         }
 
         public void Log(LogLevel level, string text)
