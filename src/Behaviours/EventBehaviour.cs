@@ -222,7 +222,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Behav
         //ListViewPreviewMouseMoveEvent
         public static readonly DependencyProperty ListViewPreviewMouseMoveEvent =
             EventBehaviourFactory.CreateCommandExecutionEventBehaviour(
-                UIElement.PreviewMouseDownEvent, "ListViewPreviewMouseMoveEvent", typeof(EventBehaviour));
+                UIElement.PreviewMouseMoveEvent, "ListViewPreviewMouseMoveEvent", typeof(EventBehaviour));
 
         //添附プロパティのラッパーメソッド
         public static void SetListViewPreviewMouseMoveEvent(DependencyObject o, ICommand value)

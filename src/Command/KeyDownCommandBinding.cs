@@ -69,7 +69,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Comma
             Object cmdParm = control.GetValue(ParameterProperty);
 
 
-            if ((string)cmdParm != null)
+            if (cmdParm is string)
             {
                 //If the sender is textbox, get the selected text length
                 if (sender.GetType() == typeof(TextBox))

@@ -83,7 +83,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Comma
         public void OnExecute(object sender, ExecutedRoutedEventArgs e)
         {
             bool handled = false;
-            Execute(e.Parameter);
+            Execute(e.Parameter, InputClassification.KeyDown, ref handled, 1, 0);
             e.Handled = handled;
         }
 

@@ -568,21 +568,20 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                         _editSelectMenus.OperatorList.OperatorItemList.Add(items);
                     }
                 }
+            }
 
-                // Padding to 120 happens only inside the branch where at least one operator was
-                // returned.
-                if (_editSelectMenus.OperatorList.OperatorItemList.Count() < 120)
+            // The list is padded to 120 even when no operator was returned, as the tabs need.
+            if (_editSelectMenus.OperatorList.OperatorItemList.Count() < 120)
+            {
+                nCount = _editSelectMenus.OperatorList.OperatorItemList.Count;
+                int maxCount = 120 - nCount;
+                for (int c = 0; c < maxCount; c++)
                 {
-                    nCount = _editSelectMenus.OperatorList.OperatorItemList.Count;
-                    int maxCount = 120 - nCount;
-                    for (int c = 0; c < maxCount; c++)
-                    {
-                        var items = new Operator();
-                        items.Name = string.Empty;
-                        items.ID = (nCount + 1);
-                        nCount++;
-                        _editSelectMenus.OperatorList.OperatorItemList.Add(items);
-                    }
+                    var items = new Operator();
+                    items.Name = string.Empty;
+                    items.ID = (nCount + 1);
+                    nCount++;
+                    _editSelectMenus.OperatorList.OperatorItemList.Add(items);
                 }
             }
         }
@@ -838,9 +837,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             XmlSerializer ser = new XmlSerializer(typeof(EditSelectMenus));
             // The file is read from the folder of the executing assembly. If the file is missing,
             // FileStream throws and PreparePage stops.
-            FileStream str = new FileStream(_applicationRootPath + "\\" + _strFileName, FileMode.Open, FileAccess.Read);
-            _editSelectMenus = (EditSelectMenus)ser.Deserialize(str);
-            str.Close();
+            using (FileStream str = new FileStream(_applicationRootPath + "\\" + _strFileName, FileMode.Open, FileAccess.Read))
+            {
+                _editSelectMenus = (EditSelectMenus)ser.Deserialize(str);
+            }
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ReadLocalSettingsFile:End", null);
         }
         /// <summary>
@@ -852,11 +852,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             XmlSerializer ser = new XmlSerializer(typeof(EditSelectMenus));
             // StreamWriter creates or truncates the file before UpdateEditSelectMenu runs. An
             // exception during serialization can leave the file empty or partly written.
-            TextWriter writer = new StreamWriter(_applicationRootPath + "\\" + _strFileName);
-            // Entries are reordered so that named ones are written first.
-            UpdateEditSelectMenu();
-            ser.Serialize(writer, _editSelectMenus);
-            writer.Close();
+            using (TextWriter writer = new StreamWriter(_applicationRootPath + "\\" + _strFileName))
+            {
+                // Entries are reordered so that named ones are written first.
+                UpdateEditSelectMenu();
+                ser.Serialize(writer, _editSelectMenus);
+            }
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveSettings:End", null);
         }
 
@@ -943,10 +944,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// <summary>
         /// SaveDisplayValues
         /// </summary>
-        private void SaveDisplayValues()
+        /// <returns>false when a save or the reload failed</returns>
+        private bool SaveDisplayValues()
         {
             // The first failure skips the remaining saves and the ReloadAllSetting call. It is
-            // only logged, and SaveConfirmation still goes on to SettingCompleted.
+            // logged, and false keeps SaveConfirmation from going on to SettingCompleted.
             try
             {
                 Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveAndReload:PatientRegistrationDomainExtender", null);
@@ -972,7 +974,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             catch (Exception)
             {
                 Platform.Logger.Log(LogLevel.Info, 4, "", "EditSelectMenuItemViewModel-SaveAndReload:PatientRegistrationDomainExtender-ERROR", null);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -990,13 +994,15 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                             System.Windows.Forms.MessageBoxDefaultButton.Button2);
             // The order matters. The local file is written first, then the working copy is rebuilt
             // from the screen lists, then the shared settings are saved and reloaded. Only after
-            // that does SettingCompleted close the screen.
+            // they were saved does SettingCompleted close the screen.
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 SaveSettings();
                 UpdateDisplayValuesFromEditSelectMenu();
-                SaveDisplayValues();
-                _domainExtModel.SettingCompleted();
+                if (SaveDisplayValues())
+                {
+                    _domainExtModel.SettingCompleted();
+                }
             }
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveConfirmation:End", null);
         }
@@ -1051,8 +1057,15 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             // not the whole list. Both settings are handed the same list instance, so a change
             // made through one shows in the other.
             _displayInfoList2 = displayValues.DisplayInfoList.Where(n => n.ItemData == "GPPS0026" || n.ItemData == "GPPS0029" || n.ItemData == "GPPS0004" || n.ItemData == "GPPS0006").ToList();
-            _displayValuesSetting2.DisplayInfoList = _displayInfoList2;
-            _displayValuesSetting3.DisplayInfoList = _displayInfoList2;
+            // A setting that failed to load stays null and is skipped, as in SaveDisplayValues.
+            if (null != _displayValuesSetting2)
+            {
+                _displayValuesSetting2.DisplayInfoList = _displayInfoList2;
+            }
+            if (null != _displayValuesSetting3)
+            {
+                _displayValuesSetting3.DisplayInfoList = _displayInfoList2;
+            }
         }
 
         /// <summary>
@@ -1168,7 +1181,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-CloseSettings:Start", null);
             var result = System.Windows.Forms.MessageBox.Show(
                            CancelSettingsLocalize.Value,
-                           CloseSettingsHeaderLocalize.Value,
+                           CancelSettingsHeaderLocalize.Value,
                            System.Windows.Forms.MessageBoxButtons.OKCancel,
                            System.Windows.Forms.MessageBoxIcon.Question,
                            System.Windows.Forms.MessageBoxDefaultButton.Button2);

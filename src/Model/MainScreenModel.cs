@@ -156,9 +156,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// <summary>
         /// CreateNewLogin
         /// </summary>
+        /// <returns>true only when the operator and its user were registered</returns>
 
-        internal void CreateNewLogin()
+        internal bool CreateNewLogin()
         {
+            bool created = false;
             try
             {
                 RegistOrUpdateUserResult registOrUpdateUserResult; RegistOrUpdateOperatorResult registOrUpdateOperatorResult; IOperatorMainte transitOperator = null; IUserMainte transitUser = null; string retMsg = string.Empty;
@@ -204,6 +206,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                             {
                                 _operatorEditViewModel.UserName = transitUser.UserName_Single;
                                 Platform.Log.Info("User is updated successfully");
+                                created = true;
                             }
                             else
                                 Platform.Log.Info("User is not updated");
@@ -215,10 +218,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             }
             catch(Exception exp)
             {
-                // Every failure here is only logged at debug level and the method returns
-                // normally, so the caller cannot tell whether the login was created.
-                Platform.Log.Debug(exp.Message);
+                // A failure is logged as an error, and false tells the caller that the login was
+                // not created.
+                Platform.Log.Error(exp.Message);
             }
+            return created;
         }
 
 

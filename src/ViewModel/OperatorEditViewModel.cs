@@ -1039,9 +1039,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                     // constructor, which receives this view model and the original operator name.
                     PasswordConfirmationModel passwordConfirmation = new PasswordConfirmationModel(this._mainScreenModel, this, this.currentOperator);
                 }
-                else
+                else if (!this._operatorEditModel.CreateNewLogin())
                 {
-                    this._operatorEditModel.CreateNewLogin();
+                    // The dialog stays open when the login was not created.
+                    return;
                 }
 
 
