@@ -29,11 +29,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         {
             Platform.Logger.Log(LogLevel.Info, 0, "", "ItemInfoData-Constructor:Start", null);
             XmlSerializer serializer = new XmlSerializer(typeof(Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo));
-            // A missing file or malformed XML throws out of the constructor. In that case the
-            // reader is not closed, because there is no try/finally.
-            TextReader reader = new StreamReader(_ApplicationRootPath + "\\ItemInfoList.xml");
-            _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
-            reader.Close();
+            // A missing file or malformed XML throws out of the constructor. The reader is
+            // closed either way.
+            using (TextReader reader = new StreamReader(_ApplicationRootPath + "\\ItemInfoList.xml"))
+            {
+                _ItemInfo = (Dradevio.Consoles.DomainExtenders.Interfaces.MaintenanceDomain.Core.ItemInfo)serializer.Deserialize(reader);
+            }
             Platform.Logger.Log(LogLevel.Info, 0, "", "ItemInfoData-Constructor:End", null);
         }
         #endregion

@@ -180,13 +180,14 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             XmlSerializer serializer = new XmlSerializer(typeof(EditSelectMenuDisplaySetting));
             // A missing file throws FileNotFoundException here, so construction fails and no
             // caption is localized.
-            TextReader reader = new StreamReader(_ApplicationRootPath + "\\DisplaySetting.xml");
             // Malformed XML or a root element that does not match throws InvalidOperationException
             // from Deserialize.
-            _editMenuDisplaySetting = (EditSelectMenuDisplaySetting)serializer.Deserialize(reader);
-            // Releases the file once it has been read; the file is not kept open for the life of
-            // this object.
-            reader.Close();
+            using (TextReader reader = new StreamReader(_ApplicationRootPath + "\\DisplaySetting.xml"))
+            {
+                _editMenuDisplaySetting = (EditSelectMenuDisplaySetting)serializer.Deserialize(reader);
+            }
+            // Releases the file once it has been read, or has failed to; the file is not kept open
+            // for the life of this object.
 
             //set Operator  View contents.
             _editMenuDisplaySetting.OperatorView.LocalizeInfo =

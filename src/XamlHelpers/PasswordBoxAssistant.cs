@@ -22,7 +22,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.XamlH
             PasswordBox box = d as PasswordBox;
 
             // Passwordboxが見つからない場合、このヘルパの処理を実施しない。
-            if (d == null || !GetBindPassword(d))
+            if (box == null || !GetBindPassword(d))
             {
                 return;
             }
