@@ -202,7 +202,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                             foreach (var itemLayout in spaceLayout.SmallLevelList)//ｱｲﾃﾑ枠の個数分ループ
                             {
                                 //アイテムNOの16進数の0x表記をやめて10進数に変換
-                                uint smallevel = Convert.ToUInt32(itemLayout.SmallLevelID.Substring(2), 16);
+                                uint smalllevel = Convert.ToUInt32(itemLayout.SmallLevelID.Substring(2), 16);
 
                                 //現在保持している内容をリセット
                                 itemLayout.SendAlternateRequest = Dradevio.Consoles.Domains.Datas.SystemConfigDomain.SendAlternativeRequest.ON;
@@ -225,7 +225,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                                     {
                                         LargeLevel = largelevel,
                                         MiddleLevel = middlelevel,
-                                        SmallLevel = smallevel
+                                        SmallLevel = smalllevel
                                     }
                                 };
                             }

@@ -717,12 +717,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     {
                         _menuType = "Location";
                     }
-                    _mainScreenViewModel._locationtItemList = editSelectMenudata.LocationList.LocationItemList;
+                    _mainScreenViewModel._locationItemList = editSelectMenudata.LocationList.LocationItemList;
 
                     //Tab 1
                     _mainScreenViewModel._tabPageView1 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView1);
-                    var userItem13 = _mainScreenViewModel._locationtItemList.GetRange(0, 20);
+                    var userItem13 = _mainScreenViewModel._locationItemList.GetRange(0, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem13, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView1.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView1");
@@ -730,7 +730,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 2
                     _mainScreenViewModel._tabPageView2 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView2);
-                    var userItem14 = _mainScreenViewModel._locationtItemList.GetRange(20, 20);
+                    var userItem14 = _mainScreenViewModel._locationItemList.GetRange(20, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem14, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView2.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView2");
@@ -738,7 +738,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 3
                     _mainScreenViewModel._tabPageView3 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView3);
-                    var userItem15 = _mainScreenViewModel._locationtItemList.GetRange(40, 20);
+                    var userItem15 = _mainScreenViewModel._locationItemList.GetRange(40, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem15, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView3.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView3");
@@ -746,7 +746,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 4
                     _mainScreenViewModel._tabPageView4 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView4);
-                    var userItem16 = _mainScreenViewModel._locationtItemList.GetRange(60, 20);
+                    var userItem16 = _mainScreenViewModel._locationItemList.GetRange(60, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem16, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView4.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView4");
@@ -754,7 +754,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 5
                     _mainScreenViewModel._tabPageView5 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView5);
-                    var userItem17 = _mainScreenViewModel._locationtItemList.GetRange(80, 20);
+                    var userItem17 = _mainScreenViewModel._locationItemList.GetRange(80, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem17, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView5.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView5");
@@ -762,7 +762,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 6
                     _mainScreenViewModel._tabPageView6 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView6);
-                    var userItem18 = _mainScreenViewModel._locationtItemList.GetRange(100, 20);
+                    var userItem18 = _mainScreenViewModel._locationItemList.GetRange(100, 20);
                     _itemListViewModel = new ItemsListViewModel(userItem18, _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView6.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView6");

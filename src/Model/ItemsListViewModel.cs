@@ -602,7 +602,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 
             // The drag source is the Button containing the clicked element, so clicks on its inner
             // text or border still start a drag of the whole button.
-            Button sourceElement = FindAnchestor<Button>(e.OriginalSource as DependencyObject);
+            Button sourceElement = FindAncestor<Button>(e.OriginalSource as DependencyObject);
 
             if (sourceElement == null)
                 return;
@@ -628,12 +628,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         }
 
         /// <summary>
-        /// Find anchestor element
+        /// Find ancestor element
         /// </summary>
         /// <pram name="current"></pram>
         /// <typeparam name="T"></typeparam>
         /// <returns></returns>
-        private static T FindAnchestor<T>(DependencyObject current) where T : DependencyObject
+        private static T FindAncestor<T>(DependencyObject current) where T : DependencyObject
         {
             // The search starts at the element itself and walks the visual parents. It returns
             // null when the root is reached without finding a T.
@@ -666,7 +666,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             if (e == null)
                 return;
 
-            Button dropElement = FindAnchestor<Button>(e.OriginalSource as DependencyObject);
+            Button dropElement = FindAncestor<Button>(e.OriginalSource as DependencyObject);
 
             if (dropElement == null)
                 return;
@@ -902,7 +902,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 
             System.Windows.DragEventArgs e = routedEventArgs as System.Windows.DragEventArgs;
 
-            Button dropElement = FindAnchestor<Button>(e.OriginalSource as DependencyObject);
+            Button dropElement = FindAncestor<Button>(e.OriginalSource as DependencyObject);
 
             // Only drags that started in this view model's lists carry DATA_FORMAT. Anything else
             // only collapses the trash.
@@ -1007,7 +1007,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             if (e == null)
                 return;
 
-            Button dropElement = FindAnchestor<Button>(e.OriginalSource as DependencyObject);
+            Button dropElement = FindAncestor<Button>(e.OriginalSource as DependencyObject);
 
             if (dropElement == null)
             {
@@ -1070,7 +1070,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             if (e == null)
                 return;
 
-            Button dropElement = FindAnchestor<Button>(e.OriginalSource as DependencyObject);
+            Button dropElement = FindAncestor<Button>(e.OriginalSource as DependencyObject);
 
             if (dropElement == null)
                 return;

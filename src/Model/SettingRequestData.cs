@@ -12,7 +12,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         private SettingMode _settingMode;
         private LayoutType _layoutType;
         private int _targetLevel;
-        private ITargetLevelID _targetLavelID;
+        private ITargetLevelID _targetLevelID;
         /// <summary>
         /// The lists start as null, so TargetIDNum throws until the list it reads has been
         /// assigned.
@@ -136,12 +136,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         {
             get
             {
-                return _targetLavelID;
+                return _targetLevelID;
             }
 
             set
             {
-                _targetLavelID = value;
+                _targetLevelID = value;
             }
         }
     }

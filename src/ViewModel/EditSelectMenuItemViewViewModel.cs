@@ -57,7 +57,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         private RelayCommand _tabItemDragOverEventHandler = null;
 
         public List<Department> _departmentItemList = new List<Department>();
-        public List<Location> _locationtItemList = new List<Location>();
+        public List<Location> _locationItemList = new List<Location>();
         public List<ExamRoom> _examRoomItemList = new List<ExamRoom>();
         public List<Operator> _operatorItemList = new List<Operator>();
         private EditSelectMenuDisplaySetting _editSelectMenuDisplaySetting = null;
@@ -415,17 +415,17 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             get
             {
-                return _locationtItemList;
+                return _locationItemList;
             }
 
             // Same sequence as DepartmentItemList: store, re-read the menu data, rebuild the tabs,
             // refill the names, then notify.
             set
             {
-                _locationtItemList = value;
+                _locationItemList = value;
                 _editSelectMenus = _itemViewModel.EditSelectMenuData;
                 _itemViewModel.InitTabPages(ref _editSelectMenus);
-                FillLocationList(_locationtItemList);
+                FillLocationList(_locationItemList);
                 OnPropertyChanged("LocationItemList");
             }
         }
@@ -446,7 +446,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                 _operatorItemList = value;
                 _editSelectMenus = _itemViewModel.EditSelectMenuData;
                 _itemViewModel.InitTabPages(ref _editSelectMenus);
-                FillOperatorist(_operatorItemList);
+                FillOperatorList(_operatorItemList);
                 OnPropertyChanged("OperatorItemList");
             }
         }
@@ -681,8 +681,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             // Real names arrive through the list property setters.
             FillDepartmentList(_departmentItemList);
             FillExamRoomList(_examRoomItemList);
-            FillLocationList(_locationtItemList);
-            FillOperatorist(_operatorItemList);
+            FillLocationList(_locationItemList);
+            FillOperatorList(_operatorItemList);
 
             var _loginMode = Platform.UserManageAccessor.GetLoginMode();
             // Stored for the OK-button visibility and the cancel path. Changing this field later
@@ -771,7 +771,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             if (DropEvent == null) return;
             // OriginalSource is usually an element inside the tab header, so the search walks up
             // the visual tree to the enclosing TabItem.
-            TabItem tabItem = FindAnchestor<TabItem>(DropEvent.OriginalSource as DependencyObject);
+            TabItem tabItem = FindAncestor<TabItem>(DropEvent.OriginalSource as DependencyObject);
             if (tabItem == null) return;
             // Selecting the tab while dragging brings its page to the front, so the drop can land
             // on that page's contents.
@@ -781,11 +781,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         }
 
         /// <summary>
-        /// Find Anchestor
+        /// Find Ancestor
         /// </summary>
         /// <param name="current">element to start from</param>
         /// <returns>nearest ancestor of type T, or null</returns>
-        private static T FindAnchestor<T>(DependencyObject current)
+        private static T FindAncestor<T>(DependencyObject current)
     where T : DependencyObject
         {
             // current must be non-null on entry. VisualTreeHelper.GetParent rejects null with
@@ -822,7 +822,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         /// attribute list to string
         /// </summary>
         /// <param name="operatorList">operator list</param>
-        private void FillOperatorist(List<Operator> operatorList)
+        private void FillOperatorList(List<Operator> operatorList)
         {
             // Cleared first, as in FillDepartmentList, so names from an earlier list are not kept.
             // A null list throws.

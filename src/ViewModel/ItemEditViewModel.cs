@@ -329,16 +329,16 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             {
                 // Visibility is set first so the kana/kanji fields are shown before they are
                 // filled from the lookup.
-                this.SetKanaKanjiVisibilty();
+                this.SetKanaKanjiVisibility();
                 InitializeOperator();
             }
             else
                 this.FieldVisibility = Visibility.Collapsed;
         }
         /// <summary>
-        /// Method Name: SetKanaKanjiVisibilty
+        /// Method Name: SetKanaKanjiVisibility
         /// </summary>
-        private void SetKanaKanjiVisibilty()
+        private void SetKanaKanjiVisibility()
         {
             if (this._mainScreenModel.SelectedLanguage == "JPN")
                 this.FieldVisibility = Visibility.Visible;

@@ -879,7 +879,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             this._operatorEditModel = itemEditModel;
             this._itemEditView = itemEditView;
             this._mainScreenModel = mainScreenModel;
-            this.SetKanaKanjiVisibilty();
+            this.SetKanaKanjiVisibility();
 
             this.InitializeView();
             // The display settings are assigned last, so no localized getter may run during
@@ -894,7 +894,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         /// The kana and kanji fields appear only when the selected language is exactly "JPN". Any
         /// other value, including a different case, hides them.
         /// </summary>
-        private void SetKanaKanjiVisibilty()
+        private void SetKanaKanjiVisibility()
         {
             if (this._mainScreenModel.SelectedLanguage == "JPN")
             {
