@@ -46,13 +46,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// These are relative paths handed to the machine maintenance setting accessor. The same
         /// file name lives under three extender folders.
         /// </summary>
-        private const string DISPLAYVALUES_SETTING_PATH1 = @"\PatientRegistrationDomainExtender\UserSelectItems.xml";
-        private const string DISPLAYVALUES_SETTING_PATH2 = @"\MediaOutputDomainExtender\UserSelectItems.xml";
-        private const string DISPLAYVALUES_SETTING_PATH3 = @"\PatientListDomainExtender\UserSelectItems.xml";
-        private DisplayValues _displayValuesSetting1;
-        private DisplayValues _displayValuesSetting2;
-        private DisplayValues _displayValuesSetting3;
-        private List<UserSelectItem> _displayInfoList2;
+        private const string PATIENT_REGISTRATION_SETTING_PATH = @"\PatientRegistrationDomainExtender\UserSelectItems.xml";
+        private const string MEDIA_OUTPUT_SETTING_PATH = @"\MediaOutputDomainExtender\UserSelectItems.xml";
+        private const string PATIENT_LIST_SETTING_PATH = @"\PatientListDomainExtender\UserSelectItems.xml";
+        private DisplayValues _patientRegistrationSetting;
+        private DisplayValues _mediaOutputSetting;
+        private DisplayValues _patientListSetting;
+        private List<UserSelectItem> _mediaOutputAndPatientListInfo;
 
         public ILocalizeDictionary _localizeDictionary = null;
 
@@ -296,13 +296,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             // lists keep what the file held.
             ReadSettingsFile();
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-PreparePage:GetSystemSettingMainte-PatientRegistrationDomainExtender", null);
-            _displayValuesSetting1 = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, DISPLAYVALUES_SETTING_PATH1, typeof(DisplayValues)) as DisplayValues;
+            _patientRegistrationSetting = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, PATIENT_REGISTRATION_SETTING_PATH, typeof(DisplayValues)) as DisplayValues;
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-PreparePage:GetSystemSettingMainte-MediaOutputDomainExtender", null);
-            _displayValuesSetting2 = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, DISPLAYVALUES_SETTING_PATH2, typeof(DisplayValues)) as DisplayValues;
+            _mediaOutputSetting = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, MEDIA_OUTPUT_SETTING_PATH, typeof(DisplayValues)) as DisplayValues;
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-PreparePage:GetSystemSettingMainte-PatientListDomainExtender", null);
-            _displayValuesSetting3 = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, DISPLAYVALUES_SETTING_PATH3, typeof(DisplayValues)) as DisplayValues;
-            // _displayValuesSetting1 must be loaded before this line, because UpdateDisplayValues
-            // enumerates its DisplayInfoList.
+            _patientListSetting = Platform.SettingMainteAccessor.GetSystemSettingMainte(SettingKind.MachineMainte, PATIENT_LIST_SETTING_PATH, typeof(DisplayValues)) as DisplayValues;
+            // _patientRegistrationSetting must be loaded before this line, because
+            // UpdateDisplayValues enumerates its DisplayInfoList.
             UpdateDisplayValues();
             // A _smallLevelID or _menuType set from outside before this point takes priority over
             // ItemInfo.
@@ -427,7 +427,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             _editSelectMenus.DepartmentList.DepartmentItemList.Clear();
             // Only the first entry with this key is used, and it is always taken from the
             // registration setting. An entry whose Value is null fails in the foreach below.
-            List<UserSelectItem> lstUserSelectDepartment = _displayValuesSetting1.DisplayInfoList.Where(n => n.ItemData == "GPPS0026").ToList();
+            List<UserSelectItem> lstUserSelectDepartment = _patientRegistrationSetting.DisplayInfoList.Where(n => n.ItemData == "GPPS0026").ToList();
             IEnumerable<UserSelectItem> enuDepartList = lstUserSelectDepartment.Where(n => n.ItemData == "GPPS0026");
             if ((null != enuDepartList) && (enuDepartList.Count() != 0))
             {
@@ -470,7 +470,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             List<string> objExamRoomSearchResults = null;
             _editSelectMenus.ExamRoomList.ExamRoomItemList.Clear();
             // Exam rooms use the GPPS0006 entry of the registration setting.
-            List<UserSelectItem> lstUserSelectExamRoom = _displayValuesSetting1.DisplayInfoList.Where(n => n.ItemData == "GPPS0006").ToList();
+            List<UserSelectItem> lstUserSelectExamRoom = _patientRegistrationSetting.DisplayInfoList.Where(n => n.ItemData == "GPPS0006").ToList();
             IEnumerable<UserSelectItem> enuExamRoomList = lstUserSelectExamRoom.Where(n => n.ItemData == "GPPS0006");
 
             if ((null != enuExamRoomList) && (enuExamRoomList.Count() != 0))
@@ -478,11 +478,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 objExamRoomSearchResults = enuExamRoomList.ElementAt(0).Value;
                 foreach (string item in objExamRoomSearchResults)
                 {
-                    ExamRoom depItem = new ExamRoom();
-                    depItem.Name = item;
-                    depItem.ID = nCount;
+                    ExamRoom examRoomItem = new ExamRoom();
+                    examRoomItem.Name = item;
+                    examRoomItem.ID = nCount;
                     nCount++;
-                    _editSelectMenus.ExamRoomList.ExamRoomItemList.Add(depItem);
+                    _editSelectMenus.ExamRoomList.ExamRoomItemList.Add(examRoomItem);
                 }
             }
 
@@ -492,11 +492,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 int maxCount = 120 - nCount;
                 for (int c = 0; c < maxCount; c++)
                 {
-                    ExamRoom depItem = new ExamRoom();
-                    depItem.Name = string.Empty;
-                    depItem.ID = (nCount + 1);
+                    ExamRoom examRoomItem = new ExamRoom();
+                    examRoomItem.Name = string.Empty;
+                    examRoomItem.ID = (nCount + 1);
                     nCount++;
-                    _editSelectMenus.ExamRoomList.ExamRoomItemList.Add(depItem);
+                    _editSelectMenus.ExamRoomList.ExamRoomItemList.Add(examRoomItem);
                 }
             }
         }
@@ -510,7 +510,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             List<string> objLocationSearchResults = null;
             _editSelectMenus.LocationList.LocationItemList.Clear();
             // Locations use the GPPS0029 entry of the registration setting.
-            List<UserSelectItem> lstUserSelectLocation = _displayValuesSetting1.DisplayInfoList.Where(n => n.ItemData == "GPPS0029").ToList();
+            List<UserSelectItem> lstUserSelectLocation = _patientRegistrationSetting.DisplayInfoList.Where(n => n.ItemData == "GPPS0029").ToList();
             IEnumerable<UserSelectItem> enuLocationList = lstUserSelectLocation.Where(n => n.ItemData == "GPPS0029");
 
             if ((null != enuLocationList) && (enuLocationList.Count() != 0))
@@ -954,19 +954,19 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveAndReload:PatientRegistrationDomainExtender", null);
                 // A setting that failed to load stays null and is skipped here, so its file is
                 // left unchanged.
-                if (null != _displayValuesSetting1)
+                if (null != _patientRegistrationSetting)
                 {
-                    Platform.SettingMainteAccessor.SaveAndReload(_displayValuesSetting1);
+                    Platform.SettingMainteAccessor.SaveAndReload(_patientRegistrationSetting);
                 }
                 Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveAndReload:MediaOutputDomainExtender", null);
-                if (null != _displayValuesSetting2)
+                if (null != _mediaOutputSetting)
                 {
-                    Platform.SettingMainteAccessor.SaveAndReload(_displayValuesSetting2);
+                    Platform.SettingMainteAccessor.SaveAndReload(_mediaOutputSetting);
                 }
                 Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-SaveAndReload:PatientListDomainExtender", null);
-                if (null != _displayValuesSetting3)
+                if (null != _patientListSetting)
                 {
-                    Platform.SettingMainteAccessor.SaveAndReload(_displayValuesSetting3);
+                    Platform.SettingMainteAccessor.SaveAndReload(_patientListSetting);
                 }
                 Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ReloadAllSetting", null);
                 Platform.SettingMainteAccessor.ReloadAllSetting();
@@ -1015,7 +1015,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             // Each entry is a new UserSelectItem, but Value is the same List<string> reference as
             // in the loaded setting. Replacing Value later leaves the loaded list untouched, but
             // changing it in place would not.
-            foreach (var item in _displayValuesSetting1.DisplayInfoList)
+            foreach (var item in _patientRegistrationSetting.DisplayInfoList)
             {
                 var itemList = new UserSelectItem();
                 itemList.ItemData = item.ItemData;
@@ -1052,19 +1052,19 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             }
             // The registration setting takes the complete working copy, so any entry moved or
             // added by the Update...Data methods is written back for it.
-            _displayValuesSetting1.DisplayInfoList = displayValues.DisplayInfoList;
+            _patientRegistrationSetting.DisplayInfoList = displayValues.DisplayInfoList;
             // The media output and patient list settings get only the items with these four keys,
             // not the whole list. Both settings are handed the same list instance, so a change
             // made through one shows in the other.
-            _displayInfoList2 = displayValues.DisplayInfoList.Where(n => n.ItemData == "GPPS0026" || n.ItemData == "GPPS0029" || n.ItemData == "GPPS0004" || n.ItemData == "GPPS0006").ToList();
+            _mediaOutputAndPatientListInfo = displayValues.DisplayInfoList.Where(n => n.ItemData == "GPPS0026" || n.ItemData == "GPPS0029" || n.ItemData == "GPPS0004" || n.ItemData == "GPPS0006").ToList();
             // A setting that failed to load stays null and is skipped, as in SaveDisplayValues.
-            if (null != _displayValuesSetting2)
+            if (null != _mediaOutputSetting)
             {
-                _displayValuesSetting2.DisplayInfoList = _displayInfoList2;
+                _mediaOutputSetting.DisplayInfoList = _mediaOutputAndPatientListInfo;
             }
-            if (null != _displayValuesSetting3)
+            if (null != _patientListSetting)
             {
-                _displayValuesSetting3.DisplayInfoList = _displayInfoList2;
+                _patientListSetting.DisplayInfoList = _mediaOutputAndPatientListInfo;
             }
         }
 

@@ -112,10 +112,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 // inside the predicate.
                 if (opList.Count() == 0)
                 {
-                    var opItemList = _mainScreenViewViewModel.OperatorItemList.Select((item, index) => new { ItemName = item.ID, Position = index });
+                    var opItemList = _mainScreenViewViewModel.OperatorItemList.Select((item, index) => new { ItemID = item.ID, Position = index });
                     // Each ID is paired with its list index so the item can be changed in place.
                     // First throws if no item has _itemID.
-                    int position = opItemList.Where(i => i.ItemName == _itemID).First().Position;
+                    int position = opItemList.Where(i => i.ItemID == _itemID).First().Position;
                     _mainScreenViewViewModel.OperatorItemList[position].Name = itemName;
                     // Assigning the list to itself runs the property setter, presumably so the
                     // view is told to refresh. If this line is removed, the rename may not show on
@@ -139,8 +139,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 IEnumerable<Settings.EditSelectMenuDomainExtenderSettings.Department> deptList = _mainScreenViewViewModel.DepartmentItemList.Where(c => c.Name.ToLower() == itemName.ToLower() && c.Name != "" && !(c.ID == _itemID));
                 if (deptList.Count() == 0)
                 {
-                    var deptItemList = _mainScreenViewViewModel.DepartmentItemList.Select((item, index) => new { ItemName = item.ID, Position = index });
-                    int position = deptItemList.Where(i => i.ItemName == _itemID).First().Position;
+                    var deptItemList = _mainScreenViewViewModel.DepartmentItemList.Select((item, index) => new { ItemID = item.ID, Position = index });
+                    int position = deptItemList.Where(i => i.ItemID == _itemID).First().Position;
                     _mainScreenViewViewModel.DepartmentItemList[position].Name = itemName;
                     _mainScreenViewViewModel.DepartmentItemList = _mainScreenViewViewModel.DepartmentItemList;
                     _updateItem = true;
@@ -160,8 +160,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 IEnumerable<Settings.EditSelectMenuDomainExtenderSettings.Location> locationList = _mainScreenViewViewModel.LocationItemList.Where(c => c.Name.ToLower() == itemName.ToLower() && c.Name != "" && !(c.ID == _itemID));
                 if (locationList.Count() == 0)
                 {
-                    var locationItemList = _mainScreenViewViewModel.LocationItemList.Select((item, index) => new { ItemName = item.ID, Position = index });
-                    int position = locationItemList.Where(i => i.ItemName == _itemID).First().Position;
+                    var locationItemList = _mainScreenViewViewModel.LocationItemList.Select((item, index) => new { ItemID = item.ID, Position = index });
+                    int position = locationItemList.Where(i => i.ItemID == _itemID).First().Position;
                     _mainScreenViewViewModel.LocationItemList[position].Name = itemName;
                     _mainScreenViewViewModel.LocationItemList = _mainScreenViewViewModel.LocationItemList;
                     _updateItem = true;
@@ -181,8 +181,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 IEnumerable<Settings.EditSelectMenuDomainExtenderSettings.ExamRoom> examRoomList = _mainScreenViewViewModel.ExamRoomItemList.Where(c => c.Name.ToLower() == itemName.ToLower() && c.Name != "" && !(c.ID == _itemID));
                 if (examRoomList.Count() == 0)
                 {
-                    var examRoomItemList = _mainScreenViewViewModel.ExamRoomItemList.Select((item, index) => new { ItemName = item.ID, Position = index });
-                    int position = examRoomItemList.Where(i => i.ItemName == _itemID).First().Position;
+                    var examRoomItemList = _mainScreenViewViewModel.ExamRoomItemList.Select((item, index) => new { ItemID = item.ID, Position = index });
+                    int position = examRoomItemList.Where(i => i.ItemID == _itemID).First().Position;
                     _mainScreenViewViewModel.ExamRoomItemList[position].Name = itemName;
                     _mainScreenViewViewModel.ExamRoomItemList = _mainScreenViewViewModel.ExamRoomItemList;
                     _updateItem = true;
@@ -207,13 +207,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         {
             try
             {
-                Dradevio.Platform.Frameworks.Datas.IOperatorMainte userInfo = null;
+                Dradevio.Platform.Frameworks.Datas.IOperatorMainte operatorInfo = null;
 
                 // A new operator record is created outside edit mode. In edit mode, the existing
                 // record whose ID matches the dialog's operator ID is changed instead.
                 if (!_itemEditViewModel.IsEditMode)
                 {
-                    userInfo = Platform.UserManageAccessor.CreateTransitOperator();
+                    operatorInfo = Platform.UserManageAccessor.CreateTransitOperator();
                 }
                 else
                 {
@@ -223,19 +223,19 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     if (operatorEnumerable != null && operatorEnumerable.Count() != 0)
                     {
                         // If several records share the ID, only the first one is updated.
-                        userInfo = operatorEnumerable.ElementAt(0);
+                        operatorInfo = operatorEnumerable.ElementAt(0);
                     }
                 }
 
                 // In edit mode, when no record matches the ID, nothing is saved and no error is
                 // shown.
-                if (userInfo != null)
+                if (operatorInfo != null)
                 {
-                    userInfo.OperatorName_Single = _itemEditViewModel.TextBoxContent;
-                    userInfo.OperatorName_Ideo = _itemEditViewModel.KanjiContent;
-                    userInfo.OperatorName_Phono = _itemEditViewModel.KanaContent;
+                    operatorInfo.OperatorName_Single = _itemEditViewModel.TextBoxContent;
+                    operatorInfo.OperatorName_Ideo = _itemEditViewModel.KanjiContent;
+                    operatorInfo.OperatorName_Phono = _itemEditViewModel.KanaContent;
                     // A failed save result is only logged, and the caller is not told.
-                    var result = Platform.UserManageAccessor.RegistOrUpdateOperator(userInfo);
+                    var result = Platform.UserManageAccessor.RegistOrUpdateOperator(operatorInfo);
 
                     if (result == Dradevio.Platform.Frameworks.Creators.RegistOrUpdateOperatorResult.Success)
                     {
@@ -265,7 +265,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             // An empty name skips the lookup, so an unnamed operator is never deleted this way.
             if (itemName != string.Empty)
             {
-                Dradevio.Platform.Frameworks.Datas.IOperatorMainte userInfo = null;
+                Dradevio.Platform.Frameworks.Datas.IOperatorMainte operatorInfo = null;
 
                 var operatorLst = Platform.UserManageAccessor.GetOperatorList();
                 // The match is by OperatorName_Single and is case-sensitive. Only the first record
@@ -273,8 +273,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 IEnumerable<Dradevio.Platform.Frameworks.Datas.IOperatorMainte> operatorEnumerable = operatorLst.Where(n => n.OperatorName_Single == itemName);
                 if (operatorEnumerable != null && operatorEnumerable.Count() != 0)
                 {
-                    userInfo = operatorEnumerable.ElementAt(0);
-                    Platform.UserManageAccessor.DeleteOperator(userInfo);
+                    operatorInfo = operatorEnumerable.ElementAt(0);
+                    Platform.UserManageAccessor.DeleteOperator(operatorInfo);
                 }
             }
 

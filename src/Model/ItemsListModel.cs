@@ -77,9 +77,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// <returns></returns>
         internal bool DeleteOperator(string itemName,EditSelectMenuItemViewViewModel _editSelectMenuItemViewModel)
 		{
-			// Stays false unless the user confirms; the name does not match its use, since no
-			// password is checked here.
-			bool isConfirmPassWord =false;
+			// Stays false unless the user confirms and the operator is deleted.
+			bool isDeleted =false;
             //#165456 Sorting by Kanji or Kana for the user logged-in
             if (mode == LoginMode.KanaOrderMode)
             {
@@ -95,13 +94,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     itemEdit.DeleteOperator(itemName);
                     // Set after the delete call, so an exception thrown by the delete leaves no
                     // true result.
-                    isConfirmPassWord = true;
+                    isDeleted = true;
                 }
                 else
                 {
                     // Both branches show the same dialog. The login mode only decides which model
                     // does the delete.
-                    isConfirmPassWord = false;
+                    isDeleted = false;
                 }
             }
             else
@@ -114,16 +113,16 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     // Operator-specific model used for deletion outside kana order mode.
                     OperatorEditModel operatorEdit = new OperatorEditModel();
                     operatorEdit.DeleteOperator(itemName);
-                    isConfirmPassWord = true;
+                    isDeleted = true;
                 }
                 else
                 {
-                    isConfirmPassWord = false;
+                    isDeleted = false;
                 }
             }
             // true means the user confirmed and the delete call returned; false means the user
             // declined.
-            return isConfirmPassWord;
+            return isDeleted;
 		}
         #endregion Public Methods
     }

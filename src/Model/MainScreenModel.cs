@@ -124,8 +124,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                            select c;
             if (nameList.Count() == 0)
             {
-                var details = from item in _mainScreenViewViewModel.OperatorItemList.Select((item, index) => new { ItemName = item.ID, Position = index })
-                              where item.ItemName == _itemID
+                var details = from item in _mainScreenViewViewModel.OperatorItemList.Select((item, index) => new { ItemID = item.ID, Position = index })
+                              where item.ItemID == _itemID
                               select item;
                 // First throws if no entry has _itemID, so the list must hold the entry being
                 // edited when this runs.
@@ -163,7 +163,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             bool created = false;
             try
             {
-                RegistOrUpdateUserResult registOrUpdateUserResult; RegistOrUpdateOperatorResult registOrUpdateOperatorResult; IOperatorMainte transitOperator = null; IUserMainte transitUser = null; string retMsg = string.Empty;
+                RegistOrUpdateUserResult registOrUpdateUserResult; RegistOrUpdateOperatorResult registOrUpdateOperatorResult; IOperatorMainte transitOperator = null; IUserMainte transitUser = null; string oldPassword = string.Empty;
                 transitOperator = Platform.UserManageAccessor.CreateTransitOperator();
                 if(transitOperator!=null)
                 {
@@ -199,9 +199,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                                 IRoleMainte selectedRoleMainte = filteredRoleMainteList.ElementAt(0);
                                 transitUser.RoleID = selectedRoleMainte.RoleID;
                             }
-                            // retMsg is passed where UpdatePassword passes the old password; for a
-                            // new login it is always an empty string.
-                            registOrUpdateUserResult = Platform.UserManageAccessor.RegistOrUpdateUser(transitUser, _operatorEditViewModel.NewPassword, retMsg);
+                            // A new login has no old password, so oldPassword is always an empty
+                            // string.
+                            registOrUpdateUserResult = Platform.UserManageAccessor.RegistOrUpdateUser(transitUser, _operatorEditViewModel.NewPassword, oldPassword);
                             if (registOrUpdateUserResult == RegistOrUpdateUserResult.Sucess)
                             {
                                 _operatorEditViewModel.UserName = transitUser.UserName_Single;

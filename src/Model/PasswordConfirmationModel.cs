@@ -121,11 +121,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 string password = _passwordConfirmationViewModel.Password;
 
                 Dradevio.Platform.Frameworks.Datas.IOperatorMainte[] opList = Platform.UserManageAccessor.GetOperatorList();
-                System.Collections.Generic.IEnumerable<Dradevio.Platform.Frameworks.Datas.IOperatorMainte> rs = opList.Where(n => n.OperatorID == _operatorEditViewModel.OperatorId);
+                System.Collections.Generic.IEnumerable<Dradevio.Platform.Frameworks.Datas.IOperatorMainte> operators = opList.Where(n => n.OperatorID == _operatorEditViewModel.OperatorId);
                 // When no operator has the edited ID, a new transit operator is registered instead
                 // of updating an existing one.
-                if (rs != null && rs.Count() == 0) opMainte = Platform.UserManageAccessor.CreateTransitOperator();//not found, so create new object to use
-                else opMainte = rs.ElementAt(0);
+                if (operators != null && operators.Count() == 0) opMainte = Platform.UserManageAccessor.CreateTransitOperator();//not found, so create new object to use
+                else opMainte = operators.ElementAt(0);
                 if (opMainte != null)
                 {
                     opMainte.OperatorName_Single = _operatorEditViewModel.OperatorName;
@@ -136,10 +136,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     {
                         Platform.Log.Info("Operator is updated successfully");
                         Dradevio.Platform.Frameworks.Datas.IUserMainte[] usrList = Platform.UserManageAccessor.GetUserList();
-                        System.Collections.Generic.IEnumerable<Dradevio.Platform.Frameworks.Datas.IUserMainte> rs1 = usrList.Where(n => n.LoginID == _operatorEditViewModel.LoginName);
+                        System.Collections.Generic.IEnumerable<Dradevio.Platform.Frameworks.Datas.IUserMainte> users = usrList.Where(n => n.LoginID == _operatorEditViewModel.LoginName);
                         // ElementAt(0) throws when no user has the login name; the catch then
                         // returns Undefined even though the operator was already saved.
-                        usrMainte = rs1.ElementAt(0);
+                        usrMainte = users.ElementAt(0);
                         if (usrMainte != null)
                         {
 
@@ -153,13 +153,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 
                             //Get RoleID by the selected role name from the platform's role list
                             Dradevio.Platform.Frameworks.Datas.IRoleMainte[] roleList = Platform.UserManageAccessor.GetRoleList();
-                            var rs2 = roleList.Where(role => role.RoleName_Single == _operatorEditViewModel.SelectedRole);
+                            var roles = roleList.Where(role => role.RoleName_Single == _operatorEditViewModel.SelectedRole);
                             // If no role name matches, RoleID is left as it was rather than
                             // cleared.
-                            if (rs2 != null && rs2.Count() != 0)
+                            if (roles != null && roles.Count() != 0)
                             {
-                                Dradevio.Platform.Frameworks.Datas.IRoleMainte obj = rs2.ElementAt(0);
-                                usrMainte.RoleID = obj.RoleID;
+                                Dradevio.Platform.Frameworks.Datas.IRoleMainte selectedRoleMainte = roles.ElementAt(0);
+                                usrMainte.RoleID = selectedRoleMainte.RoleID;
                             }
 
                             // The password typed in the dialog is passed for both password

@@ -1084,7 +1084,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             IOperatorMainte[] operatorMaintes = Platform.UserManageAccessor.GetOperatorList();
             // Operators are matched by exact display name. Case and surrounding spaces count as
             // differences here, even though the save path trims the name.
-            IEnumerable<IOperatorMainte> locationExists = operatorMaintes.Where(operat => operat.OperatorName_Single == this.OperatorName);
+            IEnumerable<IOperatorMainte> operatorExists = operatorMaintes.Where(operat => operat.OperatorName_Single == this.OperatorName);
 
 
 
@@ -1098,7 +1098,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                     MessageBox.Show(this.SpecifyOperatorNameLocalize.Value, this.ErrorMessageLocalize.Value, MessageBoxButton.OK);
                     retVal = false;
                 }
-                else if ((locationExists != null && locationExists.Count() != 0) && this.currentOperator != this.OperatorName)
+                else if ((operatorExists != null && operatorExists.Count() != 0) && this.currentOperator != this.OperatorName)
                 {
                     MessageBox.Show(this.DuplicateDisplayNameLocalize.Value, this.ErrorMessageLocalize.Value, MessageBoxButton.OK);
                     retVal = false;
@@ -1130,7 +1130,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                     MessageBox.Show(this.SpecifyOperatorNameLocalize.Value, this.ErrorMessageLocalize.Value, MessageBoxButton.OK);
                     retVal = false;
                 }
-                else if ((locationExists != null && locationExists.Count() != 0) && this.currentOperator != this.OperatorName)
+                else if ((operatorExists != null && operatorExists.Count() != 0) && this.currentOperator != this.OperatorName)
                 {
                     MessageBox.Show(this.DuplicateDisplayNameLocalize.Value, this.ErrorMessageLocalize.Value, MessageBoxButton.OK);
                     retVal = false;
@@ -1239,7 +1239,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             Platform.Logger.Log(LogLevel.Trace, 0, string.Empty, "ItemEditViewModel:GetValidationError:Start");
             string strError = string.Empty;
-            Int32 i32tempVal = 0;            
+            Int32 byteCount = 0;            
             if (curVal != null)
             {
                 if (curVal.Length != 0)
@@ -1249,8 +1249,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                     // The limit is counted in UTF-8 bytes, not characters. For example, 222 ASCII
                     // letters are allowed, but a character that takes three bytes in UTF-8 reaches
                     // the limit after 74 characters.
-                    i32tempVal = Encoding.UTF8.GetByteCount(curVal);
-                    if (i32tempVal > 222)
+                    byteCount = Encoding.UTF8.GetByteCount(curVal);
+                    if (byteCount > 222)
                     {
                         // When the byte limit is exceeded, this result replaces any result of the
                         // special character check, and a message box appears on the keystroke that
@@ -1472,7 +1472,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             Platform.Logger.Log(LogLevel.Trace, 0, string.Empty, "ItemEditViewModel:GetValidationError:Start");
             string strError = string.Empty;
-            Int32 i32tempVal = 0;
+            Int32 byteCount = 0;
             if (curVal != null)
             {
                 if (curVal.Length != 0)
@@ -1481,8 +1481,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                     strError = this.ValidateAlphaNumeric(curVal, param);
                     // The login field uses the same 222-byte UTF-8 limit as the other text fields,
                     // and the limit result overrides the alphanumeric result.
-                    i32tempVal = Encoding.UTF8.GetByteCount(curVal);
-                    if (i32tempVal > 222)
+                    byteCount = Encoding.UTF8.GetByteCount(curVal);
+                    if (byteCount > 222)
                     {
                         strError = "Max limit error";
                         System.Windows.MessageBox.Show(this.MaxLimitError.Value);

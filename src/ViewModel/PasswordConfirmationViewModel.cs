@@ -425,8 +425,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             if (null != str)
             {
                 InputString = str.ToString();
-                byte[] out1 = enc.GetBytes(InputString);
-                if (0 < InputString.Length && InputString.Length != out1.Length)
+                byte[] sjisBytes = enc.GetBytes(InputString);
+                if (0 < InputString.Length && InputString.Length != sjisBytes.Length)
                 {
                     _strError = "This character is not allowed";
                 }
