@@ -8,8 +8,6 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Conve
     /// </summary>
     public class ItemDisplayConverter : IValueConverter
     {
-        private string itemName;
-
         /// <summary>
         /// Convert from source to target
         /// </summary>
@@ -21,8 +19,6 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Conve
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // value must not be null, because ToString is called on it.
-            itemName = value.ToString();
-
             if (value.ToString().Length > 16)
             {
                 // The limit counts UTF-16 chars. An 18-character label "ABCDEFGHIJKLMNOPQR" shows

@@ -63,8 +63,6 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         private LocalizeInfo _closeSettingsHeaderLocalize;
         private LocalizeInfo _cancelSettingsHeaderLocalize;
         private LocalizeInfo _errorMessageLocalize;
-        private SettingMode _DomainSettingMode;
-        private LayoutType _DomainLayoutType;
         private string _applicationRootPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         private string _strFileName;
         private string _selectedLanguage;
@@ -367,11 +365,10 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         public bool ReflectPage()
         {
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ReflectPage:Start", null);
+            Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ReflectPage:End", null);
             // This always returns true, because saving happens in SaveConfirmation and not through
             // this page callback.
-            bool Status = true;
-            Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ReflectPage:End", null);
-            return Status;
+            return true;
 
         }
 
@@ -382,10 +379,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         public bool ValidatePage()
         {
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ValidatePage:Start", null);
-            // This always returns true. No entry is checked before saving.
-            bool Status = true;
             Platform.Logger.Log(LogLevel.Info, 0, "", "EditSelectMenuItemViewModel-ValidatePage:End", null);
-            return Status;
+            // This always returns true. No entry is checked before saving.
+            return true;
         }
 
         /// <summary>
@@ -611,48 +607,42 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView1);
                     // Tab n shows entries 20*(n-1) to 20*n-1 of the padded list. For example, tab
                     // 3 shows indexes 40 to 59, which hold IDs 41 to 60.
-                    var userItem1 = _mainScreenViewModel._operatorItemList.GetRange(0, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem1, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(0, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView1.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView1");
 
                     //Tab 2
                     _mainScreenViewModel._tabPageView2 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView2);
-                    var userItem2 = _mainScreenViewModel._operatorItemList.GetRange(20, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem2, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(20, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView2.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView2");
 
                     //Tab 3
                     _mainScreenViewModel._tabPageView3 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView3);
-                    var userItem3 = _mainScreenViewModel._operatorItemList.GetRange(40, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem3, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(40, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView3.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView3");
 
                     //Tab 4
                     _mainScreenViewModel._tabPageView4 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView4);
-                    var userItem4 = _mainScreenViewModel._operatorItemList.GetRange(60, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem4, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(60, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView4.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView4");
 
                     //Tab 5
                     _mainScreenViewModel._tabPageView5 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView5);
-                    var userItem5 = _mainScreenViewModel._operatorItemList.GetRange(80, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem5, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(80, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView5.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView5");
 
                     //Tab 6
                     _mainScreenViewModel._tabPageView6 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView6);
-                    var userItem6 = _mainScreenViewModel._operatorItemList.GetRange(100, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem6, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._operatorItemList.GetRange(100, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView6.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView6");
                     break;
@@ -666,48 +656,42 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 1
                     _mainScreenViewModel._tabPageView1 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView1);
-                    var userItem7 = _mainScreenViewModel._departmentItemList.GetRange(0, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem7, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(0, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView1.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView1");
 
                     //Tab 2
                     _mainScreenViewModel._tabPageView2 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView2);
-                    var userItem8 = _mainScreenViewModel._departmentItemList.GetRange(20, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem8, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(20, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView2.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView2");
 
                     //Tab 3
                     _mainScreenViewModel._tabPageView3 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView3);
-                    var userItem9 = _mainScreenViewModel._departmentItemList.GetRange(40, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem9, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(40, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView3.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView3");
 
                     //Tab 4
                     _mainScreenViewModel._tabPageView4 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView4);
-                    var userItem10 = _mainScreenViewModel._departmentItemList.GetRange(60, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem10, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(60, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView4.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView4");
 
                     //Tab 5
                     _mainScreenViewModel._tabPageView5 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView5);
-                    var userItem11 = _mainScreenViewModel._departmentItemList.GetRange(80, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem11, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(80, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView5.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView5");
 
                     //Tab 6
                     _mainScreenViewModel._tabPageView6 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView6);
-                    var userItem12 = _mainScreenViewModel._departmentItemList.GetRange(100, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem12, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._departmentItemList.GetRange(100, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView6.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView6");
                     break;
@@ -722,48 +706,42 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 1
                     _mainScreenViewModel._tabPageView1 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView1);
-                    var userItem13 = _mainScreenViewModel._locationItemList.GetRange(0, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem13, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(0, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView1.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView1");
 
                     //Tab 2
                     _mainScreenViewModel._tabPageView2 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView2);
-                    var userItem14 = _mainScreenViewModel._locationItemList.GetRange(20, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem14, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(20, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView2.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView2");
 
                     //Tab 3
                     _mainScreenViewModel._tabPageView3 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView3);
-                    var userItem15 = _mainScreenViewModel._locationItemList.GetRange(40, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem15, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(40, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView3.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView3");
 
                     //Tab 4
                     _mainScreenViewModel._tabPageView4 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView4);
-                    var userItem16 = _mainScreenViewModel._locationItemList.GetRange(60, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem16, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(60, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView4.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView4");
 
                     //Tab 5
                     _mainScreenViewModel._tabPageView5 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView5);
-                    var userItem17 = _mainScreenViewModel._locationItemList.GetRange(80, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem17, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(80, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView5.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView5");
 
                     //Tab 6
                     _mainScreenViewModel._tabPageView6 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView6);
-                    var userItem18 = _mainScreenViewModel._locationItemList.GetRange(100, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem18, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._locationItemList.GetRange(100, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView6.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView6");
                     break;
@@ -778,48 +756,42 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     //Tab 1
                     _mainScreenViewModel._tabPageView1 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView1);
-                    var userItem19 = _mainScreenViewModel._examRoomItemList.GetRange(0, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem19, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(0, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView1.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView1");
 
                     //Tab 2
                     _mainScreenViewModel._tabPageView2 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView2);
-                    var userItem20 = _mainScreenViewModel._examRoomItemList.GetRange(20, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem20, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(20, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView2.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView2");
 
                     //Tab 3
                     _mainScreenViewModel._tabPageView3 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView3);
-                    var userItem21 = _mainScreenViewModel._examRoomItemList.GetRange(40, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem21, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(40, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView3.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView3");
 
                     //Tab 4
                     _mainScreenViewModel._tabPageView4 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView4);
-                    var userItem22 = _mainScreenViewModel._examRoomItemList.GetRange(60, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem22, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(60, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView4.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView4");
 
                     //Tab 5
                     _mainScreenViewModel._tabPageView5 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView5);
-                    var userItem23 = _mainScreenViewModel._examRoomItemList.GetRange(80, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem23, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(80, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView5.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView5");
 
                     //Tab 6
                     _mainScreenViewModel._tabPageView6 = new ItemsListView();
                     _mainScreenViewModel._tabPageView.Add(_mainScreenViewModel._tabPageView6);
-                    var userItem24 = _mainScreenViewModel._examRoomItemList.GetRange(100, 20);
-                    _itemListViewModel = new ItemsListViewModel(userItem24, _mainScreenViewModel, this, _smallLevelID);
+                    _itemListViewModel = new ItemsListViewModel(_mainScreenViewModel._examRoomItemList.GetRange(100, 20), _mainScreenViewModel, this, _smallLevelID);
                     _mainScreenViewModel._tabPageView6.DataContext = _itemListViewModel;
                     _mainScreenViewModel.RefreshTabView("TabPageView6");
                     break;

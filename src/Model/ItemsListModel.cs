@@ -48,7 +48,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 // The new model is not stored or returned, so everything that opens the edit
                 // screen has to happen inside its constructor. itemList is passed by ref, so the
                 // constructor can replace the caller's list.
-                ItemEditModel itemEditScreen = new ItemEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
+                new ItemEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
             }
             else
             {
@@ -57,13 +57,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                 {
                     // In kana order mode even the operator id uses the generic item edit model,
                     // not the operator one.
-                    ItemEditModel itemEditScreen = new ItemEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
+                    new ItemEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
                 }
                 else
                 {
                     // Only this path, the operator id outside kana order mode, uses the
                     // operator-specific edit model.
-                    OperatorEditModel operatorEditScreen = new OperatorEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
+                    new OperatorEditModel(ref itemList, mainScreenViewModel, mainScreenModel, itemName, itemID);
                 }
             }
             // Logged only when the chosen edit model's constructor returns normally.

@@ -697,10 +697,6 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 
                 int destinationItemID = Convert.ToInt16(dropElement.Uid);
 
-                int destinationItemIndex = Convert.ToInt16(dropElement.Uid);
-
-                string destinationItemName = Convert.ToString(dropElement.Content);
-
                 // This reorder places the dragged item after the target when moving down and
                 // before it when moving up. Example with IDs 1 to 5: dragging 2 onto 4 removes
                 // index 1, finds 4 at index 2 (which is at least 1), and inserts at 3, giving

@@ -164,7 +164,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 
                             // The password typed in the dialog is passed for both password
                             // arguments.
-                            result = Platform.UserManageAccessor.RegistOrUpdateUser(usrMainte, _passwordConfirmationViewModel.Password, password);
+                            result = Platform.UserManageAccessor.RegistOrUpdateUser(usrMainte, password, password);
                             if (result == RegistOrUpdateUserResult.Success)
                             {
                                 Platform.Log.Info("User is updated successfully");

@@ -1037,7 +1037,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                 {
                     // In edit mode, saving is handed to PasswordConfirmationModel through its
                     // constructor, which receives this view model and the original operator name.
-                    PasswordConfirmationModel passwordConfirmation = new PasswordConfirmationModel(this._mainScreenModel, this, this.currentOperator);
+                    new PasswordConfirmationModel(this._mainScreenModel, this, this.currentOperator);
                 }
                 else if (!this._operatorEditModel.CreateNewLogin())
                 {
@@ -1059,7 +1059,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             if (this.ValidateOperatorDetails())
             {
-                PasswordChangeModel changePassword = new PasswordChangeModel(this._mainScreenModel, this);
+                new PasswordChangeModel(this._mainScreenModel, this);
 
                 // This refresh uses UserName, which is the name the screen opened with, not any
                 // edited name.

@@ -578,8 +578,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             {
                 for (int i = 0; i < val.Length; i++)
                 {
-                    int charCode = 0;
-                    charCode = Convert.ToInt32(val[i]);
+                    int charCode = Convert.ToInt32(val[i]);
 
 
                     if (charCode == 92)

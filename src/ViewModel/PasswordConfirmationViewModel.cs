@@ -363,8 +363,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                 for (int i = 0; i < val.Length; i++)
                 {
                     // The loop returns on the first backslash it finds.
-                    int ascii = Convert.ToInt32(val[i]);
-                    int result = Array.IndexOf(charlistNew.ToArray(), Convert.ToChar(ascii));
+                    int result = Array.IndexOf(charlistNew.ToArray(), val[i]);
                     if (result == -1)
                     {
                         error = "";
