@@ -106,7 +106,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
 		#endregion
 
 
-		#region Constructer
+		#region Constructor
 		/// <summary>
         /// インスタンスを初期化します。
         /// </summary>

@@ -78,7 +78,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 
         private int _operatorId;
 
-        private bool _passwordStatus; //V2.0
+        private bool _passwordStatus;
 
         private string _operatorName;
 
@@ -86,9 +86,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 
         private bool _loginStatus;
 
-        private Visibility _passwordVisibility; //V2.0
+        private Visibility _passwordVisibility;
 
-        private Visibility _changePasswordVisibility; //V2.0
+        private Visibility _changePasswordVisibility;
 
         #endregion
 
@@ -751,7 +751,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         #endregion
 
         #region private members
-        public string UserName = string.Empty; //V2.0
+        public string UserName = string.Empty;
 
         private string _kanjiContent = string.Empty;
 
@@ -888,7 +888,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         }
         #endregion
 
-        #region new change
+        #region Methods
 
         /// <summary>
         /// The kana and kanji fields appear only when the selected language is exactly "JPN". Any
@@ -1016,7 +1016,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                 this.currentUser = this.LoginName;
 
             }
-            catch (Exception ex) //V2.0
+            catch (Exception ex)
             {
                 // Any platform failure is only logged. The screen still opens with whatever state
                 // was filled in before the failure.

@@ -14,7 +14,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 {
     public class PasswordChangeViewModel : EditSelectMenuViewModelBase
     {
-        #region Defalate Data
+        #region Localized Messages
         private KeyPressCommand _loginKeyPressCommand = null;
 
         private string _oldPassword = string.Empty;
@@ -332,7 +332,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                         _editOKCaption = EditSelectMenuDisplayObj.DepartmentView.DepartmentEditScreenOKButton.LocalizeInfo;
                         break;
 
-                    //ModalitiesInside
+                    //Location
                     case "0x00000300":
                         _editOKCaption = EditSelectMenuDisplayObj.LocationView.LocationEditScreenOKButton.LocalizeInfo;
                         break;
@@ -365,7 +365,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                         _editCancelCaption = EditSelectMenuDisplayObj.DepartmentView.DepartmentEditScreenCancelButton.LocalizeInfo;
                         break;
 
-                    //ModalitiesInside
+                    //Location
                     case "0x00000300":
                         _editCancelCaption = EditSelectMenuDisplayObj.LocationView.LocationEditScreenCancelButton.LocalizeInfo;
                         break;
@@ -381,7 +381,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
 
         #endregion
         string _strError = string.Empty;
-        #region VM Construcotr
+        #region VM Constructor
         /// <summary>
         /// mainScreenModel must not be null, because its display settings are read here and its
         /// _smallLevelID is read by the button captions. The lost-focus commands are created once
@@ -511,7 +511,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         }
         #endregion
 
-        #region From old LoginPasswordViewmodel
+        #region Validation
         #region IDataErrorInfo Members
 
         /// <summary>
