@@ -75,7 +75,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// </summary>
         /// <param name="itemName"></param>
         /// <returns></returns>
-        internal bool DeleteOperator(string itemName,EditSelectMenuItemViewViewModel _editSelectMenuItemViewModel)
+        internal bool DeleteOperator(string itemName,EditSelectMenuItemViewViewModel mainScreenViewModel)
 		{
 			// Stays false unless the user confirms and the operator is deleted.
 			bool isDeleted =false;
@@ -84,7 +84,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             {
                 // The first argument is the message text and the second is the window caption, so
                 // the delete prompt is the body and the confirmation text is the title.
-                MessageBoxResult result = System.Windows.MessageBox.Show(_editSelectMenuItemViewModel.DeleteOperatorLocalize.Value, _editSelectMenuItemViewModel.ConfirmationMessageLocalize.Value, MessageBoxButton.YesNo);
+                MessageBoxResult result = System.Windows.MessageBox.Show(mainScreenViewModel.DeleteOperatorLocalize.Value, mainScreenViewModel.ConfirmationMessageLocalize.Value, MessageBoxButton.YesNo);
                 // Only Yes leads to a delete. No and closing the dialog both count as a refusal.
                 if (result == MessageBoxResult.Yes)
                 {
@@ -107,7 +107,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
             {
                 // Same prompt as the kana order branch, so a change to the message must be made in
                 // both places.
-                MessageBoxResult result = System.Windows.MessageBox.Show(_editSelectMenuItemViewModel.DeleteOperatorLocalize.Value, _editSelectMenuItemViewModel.ConfirmationMessageLocalize.Value, MessageBoxButton.YesNo);
+                MessageBoxResult result = System.Windows.MessageBox.Show(mainScreenViewModel.DeleteOperatorLocalize.Value, mainScreenViewModel.ConfirmationMessageLocalize.Value, MessageBoxButton.YesNo);
                 if (result == MessageBoxResult.Yes)
                 {
                     // Operator-specific model used for deletion outside kana order mode.

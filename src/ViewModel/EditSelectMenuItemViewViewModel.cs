@@ -766,12 +766,12 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             Platform.Logger.Log(Dradevio.Platform.Frameworks.Creators.LogLevel.DEBUG, 0, "", "EditSelectMenuItemViewViewModel-OnTabItemDragOverEvent:Start");
 
-            DragEventArgs DropEvent = routedEventArgs as DragEventArgs;
+            DragEventArgs dragEvent = routedEventArgs as DragEventArgs;
             // This return and the one below skip the End log entry.
-            if (DropEvent == null) return;
+            if (dragEvent == null) return;
             // OriginalSource is usually an element inside the tab header, so the search walks up
             // the visual tree to the enclosing TabItem.
-            TabItem tabItem = FindAncestor<TabItem>(DropEvent.OriginalSource as DependencyObject);
+            TabItem tabItem = FindAncestor<TabItem>(dragEvent.OriginalSource as DependencyObject);
             if (tabItem == null) return;
             // Selecting the tab while dragging brings its page to the front, so the drop can land
             // on that page's contents.

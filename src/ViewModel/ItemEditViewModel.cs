@@ -568,9 +568,9 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             {
                 val = str.ToString();
 
-                byte[] myByte = encode.GetBytes(val);
+                byte[] sjisBytes = encode.GetBytes(val);
                 // An empty string passes and clears _strError.
-                if (val.Length > 0 && val.Length != myByte.Length)
+                if (val.Length > 0 && val.Length != sjisBytes.Length)
                 {
                     _strError = "This character is not allowed";
                 }

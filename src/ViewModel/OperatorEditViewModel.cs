@@ -1383,7 +1383,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             Platform.Logger.Log(LogLevel.Trace, 0, string.Empty, "ItemEditViewModel:ValidateSpecialCharacter:Start {0}");
             bool status = false;
-            string strvali = string.Empty;
+            string value = string.Empty;
             // A character counts as allowed only when Shift_JIS encodes it in exactly one byte, so
             // the string's char count must equal its encoded byte count. For example, "abc123"
             // gives 6 chars and 6 bytes and passes, while a string holding one full-width
@@ -1391,11 +1391,11 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
             Encoding encoding = Encoding.GetEncoding("Shift_JIS");
             if (str != null)
             {
-                strvali = str.ToString();
-                byte[] bytsplit = encoding.GetBytes(strvali);
+                value = str.ToString();
+                byte[] sjisBytes = encoding.GetBytes(value);
 
                 //// if the string has both length will match if not mismatch
-                if (strvali.Length > 0 && strvali.Length != bytsplit.Length)
+                if (value.Length > 0 && value.Length != sjisBytes.Length)
                 {
                     // _strError is shared with the key handlers and the IDataErrorInfo indexer, so
                     // this check also changes what the bound controls report.

@@ -355,7 +355,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
         {
             Platform.Logger.Log(LogLevel.DEBUG, 0, "", "ItemEditViewModel:ValidateSpecialCharacter:Start", null);
             string error = "";
-            var charlistNew = "\\";
+            var invalidChars = "\\";
             // Backslash is rejected only when the parameter text is "1", and any other parameter
             // lets every character through.
             if (param.ToString() == "1")
@@ -363,7 +363,7 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.ViewM
                 for (int i = 0; i < val.Length; i++)
                 {
                     // The loop returns on the first backslash it finds.
-                    int result = Array.IndexOf(charlistNew.ToArray(), val[i]);
+                    int result = Array.IndexOf(invalidChars.ToArray(), val[i]);
                     if (result == -1)
                     {
                         error = "";
