@@ -77,8 +77,8 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
         /// <returns></returns>
         internal bool DeleteOperator(string itemName,EditSelectMenuItemViewViewModel mainScreenViewModel)
 		{
-			// Stays false unless the user confirms and the operator is deleted.
-			bool isDeleted =false;
+			// Stays false unless the user confirms the delete.
+			bool isConfirmed =false;
             //#165456 Sorting by Kanji or Kana for the user logged-in
             if (mode == LoginMode.KanaOrderMode)
             {
@@ -94,13 +94,13 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     itemEdit.DeleteOperator(itemName);
                     // Set after the delete call, so an exception thrown by the delete leaves no
                     // true result.
-                    isDeleted = true;
+                    isConfirmed = true;
                 }
                 else
                 {
                     // Both branches show the same dialog. The login mode only decides which model
                     // does the delete.
-                    isDeleted = false;
+                    isConfirmed = false;
                 }
             }
             else
@@ -113,16 +113,16 @@ namespace Dradevio.Consoles.Domains.Extenders.EditSelectMenuDomainExtender.Model
                     // Operator-specific model used for deletion outside kana order mode.
                     OperatorEditModel operatorEdit = new OperatorEditModel();
                     operatorEdit.DeleteOperator(itemName);
-                    isDeleted = true;
+                    isConfirmed = true;
                 }
                 else
                 {
-                    isDeleted = false;
+                    isConfirmed = false;
                 }
             }
             // true means the user confirmed and the delete call returned; false means the user
             // declined.
-            return isDeleted;
+            return isConfirmed;
 		}
         #endregion Public Methods
     }
